@@ -141,9 +141,9 @@ namespace UnityEngine
         // Calls the script's method of that name, private ones included, as Unity finds its messages.
         internal static void Send(Component component, string message, params object[] args)
         {
-            var method = component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (component is MonoBehaviour)
             {
+                var method = component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 method?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
             }
         }

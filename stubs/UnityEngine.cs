@@ -235,17 +235,8 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => Engine.held.Contains(key);
     }
 
-    public struct Vector3
+    public record struct Vector3(float x, float y, float z)
     {
-        public float x, y, z;
-
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
-
         public static Vector3 up => new Vector3(0, 1, 0);
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 
@@ -254,16 +245,7 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     }
 
-    public struct Vector2
-    {
-        public float x, y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-    }
+    public record struct Vector2(float x, float y);
 
     // Rotation is not modelled.
     public struct Quaternion
@@ -271,36 +253,11 @@ namespace UnityEngine
         public static Quaternion identity => default;
     }
 
-    public struct Rect
-    {
-        public float x, y, width, height;
+    public record struct Rect(float x, float y, float width, float height);
 
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
-    }
+    public record struct Color(float r, float g, float b, float a);
 
-    public struct Color
-    {
-        public float r, g, b, a;
-
-        public Color(float r, float g, float b, float a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-    }
-
-    public struct Color32
-    {
-        public byte r, g, b, a;
-    }
+    public record struct Color32(byte r, byte g, byte b, byte a);
 
     public static class Mathf
     {
@@ -368,7 +325,7 @@ namespace UnityEngine
             {
                 throw new UnityException($"Texture '{name}' is not readable.");
             }
-            return pixels.Select(c => new Color32 { r = (byte)(c.r * 255), g = (byte)(c.g * 255), b = (byte)(c.b * 255), a = (byte)(c.a * 255) }).ToArray();
+            return pixels.Select(c => new Color32((byte)(c.r * 255), (byte)(c.g * 255), (byte)(c.b * 255), (byte)(c.a * 255))).ToArray();
         }
 
         // Texel centres lie at (i + 0.5) / width; coordinates beyond the edge take the edge's texels.
