@@ -91,12 +91,14 @@ namespace UnityEngine
             frames++;
         }
 
-        static List<MonoBehaviour> Scripts() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        internal static IEnumerable<Component> Components() => objects.SelectMany(g => g.components);
+
+        static List<MonoBehaviour> Scripts() => Components().OfType<MonoBehaviour>().ToList();
 
         // Every pair of overlapping boxes: trigger messages where either is a trigger, else a collision on first contact.
         static void Step()
         {
-            var colliders = objects.SelectMany(g => g.components).OfType<BoxCollider>().ToList();
+            var colliders = Components().OfType<BoxCollider>().ToList();
             var touching = new HashSet<(BoxCollider, BoxCollider)>();
             for (var i = 0; i < colliders.Count; i++)
             {

@@ -25,13 +25,14 @@ namespace UnityEngine
             var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
             copy.transform.position = position;
             var map = new Dictionary<object, object> { [original] = copy, [original.transform] = copy.transform };
-            foreach (var c in original.components.Where(c => !(c is Transform)))
+            var parts = original.components.Where(c => !(c is Transform)).ToList();
+            foreach (var c in parts)
             {
                 var part = (Component)Activator.CreateInstance(c.GetType());
                 copy.Add(part);
                 map[c] = part;
             }
-            foreach (var c in original.components.Where(c => !(c is Transform)))
+            foreach (var c in parts)
             {
                 for (var type = c.GetType(); type != typeof(Component); type = type.BaseType)
                 {
@@ -59,7 +60,7 @@ namespace UnityEngine
         }
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            Engine.Components().OfType<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
