@@ -14,6 +14,7 @@ public class CsGarageUnlocking : MonoBehaviour
         {
             Destroy(SecretGarageDoor);
             Destroy(TriggerMetalDoorBang);
+            Destroy(SecretGKey);
 
             Instantiate(SoundSecretEndingUnlock, new Vector3(0f, 0f, 0f), Quaternion.identity);
         }

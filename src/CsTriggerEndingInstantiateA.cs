@@ -9,6 +9,7 @@ public class CsTriggerEndingInstantiateA : MonoBehaviour
         if (col.gameObject.CompareTag("Player"))
         {
             Instantiate(EndingTriggerA, new Vector3(-26f, 6f, -16f), Quaternion.identity);
+            Destroy(gameObject);
         }
     }
 }

@@ -19,6 +19,7 @@ public class CsUrbexUnlocking : MonoBehaviour
          {
              Destroy(UrbexFalseWall);
              Destroy(UrbexLightA);
+             Destroy(UrbexGKey);
              Instantiate(UrbexLightB, new Vector3(64, 9f, -52), Quaternion.identity);
              Instantiate(SoundTeleport, new Vector3(44, 7f, -54), Quaternion.identity);
          }

@@ -14,8 +14,7 @@ public class ShootBullet : MonoBehaviour
             {
                 // Needs an object tagged Canvas or this throws; false keeps local layout values
                 // rather than world position.
-                Canvas.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, false);
-                Instantiate(NotificationPanel);
+                Instantiate(NotificationPanel).transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, false);
                 Destroy(UIInstantiateTest);
             }
         }

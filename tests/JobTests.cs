@@ -143,6 +143,16 @@ public class JobTests
     public void Job05_ReachAnEnding(Type script, string destroys, string spawns)
     {
         AssertFired(Enter(script, destroys, "Player"), spawns);
+        if (script == typeof(CsTriggerEndingInstantiateA))
+        {
+            // Out of the zone and in again places no second trigger.
+            var player = GameObject.FindGameObjectWithTag("Player").transform;
+            player.position = new Vector3(5, 0, 0);
+            Engine.Frame();
+            player.position = new Vector3(0, 0, 0);
+            Engine.Frame();
+            AssertFired(new GameObject[0], spawns);
+        }
         if (script == typeof(CsTriggerEndingA))
         {
             Assert.Equal(new Vector3(-40, 6, -34), At("EndingCameraA"));
@@ -295,11 +305,12 @@ public class JobTests
         var zone = Box("Zone", true).AddComponent<ShootBullet>();
         zone.Canvas = new GameObject("Notifications");
         zone.NotificationPanel = Engine.Prefab("NotificationPanel");
+        zone.NotificationPanel.tag = "NotificationPanel";
         zone.UIInstantiateTest = new GameObject("UIInstantiateTest");
         Box("Player", false);
         Engine.Frame();
-        Assert.Same(canvas.transform, zone.Canvas.transform.parent);
-        Assert.Contains(Scene(), g => g.name == "NotificationPanel(Clone)");
+        Assert.Same(canvas.transform, GameObject.FindGameObjectWithTag("NotificationPanel").transform.parent);
+        Assert.Null(zone.Canvas.transform.parent);
         Assert.False(zone.UIInstantiateTest);
     }
 
