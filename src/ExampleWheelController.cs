@@ -1,8 +1,5 @@
 using UnityEngine;
 
-
-using UnityEngine;
-
 public class ExampleWheelController : MonoBehaviour
 {
     // A script that adds torque to a wheel when the up / down arrows are pressed, 
@@ -41,7 +38,7 @@ public class ExampleWheelController : MonoBehaviour
 
         // Sign is flipped so the up-arrow spin gives a positive value; -30 rad/s gives 0.3,
         // clamped to 0.25 below.
-        float mx = (0f - m_Rigidbody.angularVelocity.x) / 100f;
+        float mx = -m_Rigidbody.angularVelocity.x / 100f;
 
         if (motionVectorRenderer)
         {
