@@ -4,10 +4,10 @@ using UnityEngine.UI;
 
 public class ExitToMenu : MonoBehaviour
 {
-    private void OnTriggerEnter (Collider Hitbox)
+    private void OnTriggerEnter (Collider col)
         {
             // Only objects tagged Hitbox, not Player, send the game back to MSRMenu.
-            if (Hitbox.gameObject.tag == "Hitbox")
+            if (col.gameObject.tag == "Hitbox")
                 {
             SceneManager.LoadScene("MSRMenu", LoadSceneMode.Single);
                 }
