@@ -1,4 +1,4 @@
-// One test a job of ../shared/jobs.md, then the branches they rest on, all through the stand-in engine's frames.
+// A test for each thing the scripts of src/ do, then the branches they rest on, all through the stand-in engine's frames.
 using System;
 using System.IO;
 using System.Linq;
@@ -10,7 +10,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     static GameObject Box(string tag, bool trigger)
     {
@@ -72,7 +72,7 @@ public class JobTests
     [InlineData(typeof(CsProgressionSecretKeyE), "SecretKeyE SecretEndingBlockE", "SoundKeyRumble SoundPickupItem")]
     [InlineData(typeof(CsProgressionUrbexKeyA), "UrbexKeyA UrbexBlockA", "SoundKeyRumble SoundPickupItem")]
     [InlineData(typeof(CsProgressionUrbexKeyB), "UrbexKeyB UrbexBlockB", "SoundKeyRumble SoundPickupItem MannequinShadow")]
-    public void Job01_PickUpAKeyWithInteract(Type script, string destroys, string spawns)
+    public void PickUpAKeyWithInteract(Type script, string destroys, string spawns)
     {
         AssertFired(Enter(script, destroys, "Hitbox", "Interact"), spawns);
         if (script == typeof(CsProgression1KeyA))
@@ -86,7 +86,7 @@ public class JobTests
     [InlineData(typeof(CsProgression1Door), "Progression1DoorB", "Progression1DoorC SoundDoorOpen SoundDoorSqueakOpen")]
     [InlineData(typeof(CsProgression1DoorB), "Progression1DoorBNew", "Progression1DoorCNew SoundDoorOpenSlam")]
     [InlineData(typeof(CsProgression2Door), "Progression2DoorB", "Progression2DoorC SoundDoorOpen SoundDoorSqueakOpen")]
-    public void Job02_OpenADoorWithInteract(Type script, string destroys, string spawns)
+    public void OpenADoorWithInteract(Type script, string destroys, string spawns)
     {
         AssertFired(Enter(script, destroys, "Hitbox", "Interact"), spawns);
         if (script == typeof(CsProgression2Door))
@@ -114,7 +114,7 @@ public class JobTests
     [InlineData(typeof(ScriptTriggerSoundGlass), "TriggerSoundGlass", "SoundGlassBreak")]
     [InlineData(typeof(ScriptTriggerSoundLoud), "TriggerLoudSound", "MannequinSet3 ScareAnimCrateFall SoundBoxBreaks")]
     [InlineData(typeof(CsTriggerPhoneCall), "TriggerPhoneCall PhoneCallFlashing", "SoundCallTransmission", "Hitbox")]
-    public void Job03_AZoneFiresOnceAsThePlayerWalksIn(Type script, string destroys, string spawns, string who = "Player")
+    public void AZoneFiresOnceAsThePlayerWalksIn(Type script, string destroys, string spawns, string who = "Player")
     {
         AssertFired(Enter(script, destroys, who), spawns);
         if (script == typeof(CsTriggerSoundEndGame1))
@@ -126,7 +126,7 @@ public class JobTests
     [Theory]
     [InlineData(typeof(CsGarageUnlocking), "SecretGarageDoor TriggerMetalDoorBang", "SoundSecretEndingUnlock", "SecretGKey")]
     [InlineData(typeof(CsUrbexUnlocking), "UrbexFalseWall UrbexLightA", "UrbexLightB SoundTeleport", "UrbexGKey")]
-    public void Job04_TheFoundKeyUnlocksAHiddenWay(Type script, string destroys, string spawns, string key)
+    public void TheFoundKeyUnlocksAHiddenWay(Type script, string destroys, string spawns, string key)
     {
         AssertFired(Enter(script, destroys, key, trigger: false, self: false), spawns);
         if (script == typeof(CsUrbexUnlocking))
@@ -140,7 +140,7 @@ public class JobTests
     [InlineData(typeof(CsTriggerEndingA), "EndingTriggerA FPSController LightsDelete", "EndingCameraA EndingCanvasA EndingSoundMixA BuildingLightBoxEnd ReturnToMenuFromA")]
     [InlineData(typeof(CsTriggerEndingB), "EndingTriggerB FPSController Sounds", "EndingSequenceB EndingSoundMixB ReturnToMenuFromB")]
     [InlineData(typeof(CsTriggerEndingC), "EndingTriggerC FPSController Sounds", "EndingSequenceC EndingSoundMixC ReturnToMenuFromC")]
-    public void Job05_ReachAnEnding(Type script, string destroys, string spawns)
+    public void ReachAnEnding(Type script, string destroys, string spawns)
     {
         AssertFired(Enter(script, destroys, "Player"), spawns);
         if (script == typeof(CsTriggerEndingInstantiateA))
@@ -164,7 +164,7 @@ public class JobTests
     [InlineData(typeof(ReturnToMenuTimerA), 39)]
     [InlineData(typeof(ReturnToMenuTimerB), 30)]
     [InlineData(typeof(ReturnToMenuTimerC), 52)]
-    public void Job06_ReturnToTheMenuAfterAnEnding(Type timer, float seconds)
+    public void ReturnToTheMenuAfterAnEnding(Type timer, float seconds)
     {
         Engine.Play("Level");
         var prefab = Engine.Prefab("ReturnToMenu");
@@ -180,7 +180,7 @@ public class JobTests
     [Theory]
     [InlineData("Hitbox", "MSRMenu")]
     [InlineData("Player", "Level")]
-    public void Job07_LeaveToTheMenuThroughAnExitZone(string who, string scene)
+    public void LeaveToTheMenuThroughAnExitZone(string who, string scene)
     {
         Engine.Play("Level");
         Box("Exit", true).AddComponent<ExitToMenu>();
@@ -190,7 +190,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_AMenuButtonOpensAScene()
+    public void AMenuButtonOpensAScene()
     {
         Engine.Play("MSRMenu");
         var menu = new GameObject("Menu").AddComponent<MenuActions>();
@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_TheResetObjectButtonReloadsTheLevel()
+    public void TheResetObjectButtonReloadsTheLevel()
     {
         Engine.Play("Level");
         var reset = new GameObject("Reset");
@@ -216,7 +216,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_MenuScreensFreeTheCursor()
+    public void MenuScreensFreeTheCursor()
     {
         Engine.Play("MSRMenu");
         Cursor.lockState = CursorLockMode.Locked;
@@ -230,7 +230,7 @@ public class JobTests
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
-    public void Job11_TheSceneHasOneEventSystem(bool hasOne)
+    public void TheSceneHasOneEventSystem(bool hasOne)
     {
         Engine.Play("MSRMenu");
         if (hasOne)
@@ -257,7 +257,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_ClicksOnTransparentPixelsFallThrough()
+    public void ClicksOnTransparentPixelsFallThrough()
     {
         var texture = new Texture2D(2, 1);
         texture.SetPixel(0, 0, new Color(1, 1, 1, 1));
@@ -268,7 +268,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_AMannequinsHeadFollowsTheCamera()
+    public void AMannequinsHeadFollowsTheCamera()
     {
         Engine.Play("Level");
         var camera = new GameObject("Camera") { tag = "MainCamera" };
@@ -281,7 +281,7 @@ public class JobTests
 
     // The motion value stays within 0.25 and the spin within 100, however long the arrow is held.
     [Fact]
-    public void Job14_TheWheelFeedsItsSpinToItsMaterial()
+    public void TheWheelFeedsItsSpinToItsMaterial()
     {
         Engine.Play("Level");
         var wheel = new GameObject("Wheel");
@@ -298,7 +298,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_APanelShowsAsThePlayerWalksIn()
+    public void APanelShowsAsThePlayerWalksIn()
     {
         Engine.Play("Level");
         var canvas = new GameObject("Canvas") { tag = "Canvas" };
